@@ -670,4 +670,18 @@ namespace AxRECLIBNETLib
              }
         }
     }
+
+    /// <summary>
+    /// The event sink that CreateSink connects to the control. It keeps its parent so that events
+    /// can be forwarded to it; the control raises none that this program handles.
+    /// </summary>
+    public class AxRecLibNetEventMulticaster : RECLIBNETLib._DRecLibNetEvents
+    {
+        private AxRecLibNet parent;
+
+        public AxRecLibNetEventMulticaster(AxRecLibNet parent)
+        {
+            this.parent = parent;
+        }
+    }
 }

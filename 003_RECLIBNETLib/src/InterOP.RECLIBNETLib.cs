@@ -14,6 +14,20 @@ namespace RECLIBNETLib
     [ComImport]
     public interface _DRecLibNet
     {
+        [DispId(1)]
+        string NetServerMachineName { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        string DeviceVendorName { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)]
+        string DeviceProductName { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(4)]
+        string CopyDiscTempFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(5)]
+        string NetRecorderDriver { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(6)]
+        string NetRecorderVendor { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(7)]
+        string CurrBurnFileName { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
         /// <summary>
         /// PreserveSig returns the int result as it is, without turning a failure code in that
         /// value into an exception, so the caller has to test it. The short device ID crosses as a
@@ -155,5 +169,15 @@ namespace RECLIBNETLib
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
         void AboutBox();
+    }
+
+    /// <summary>
+    /// The control's event interface, which AxRecLibNet connects its multicaster to. The control
+    /// raises no event that this program handles.
+    /// </summary>
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DRecLibNetEvents
+    {
     }
 }
