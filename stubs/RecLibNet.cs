@@ -109,9 +109,9 @@ namespace RECLIBNETLib
 		/// writes nothing); 1 when done, 0 where there is no recorder, a source is missing or the
 		/// write was stopped.
 		/// </summary>
-		private static int WriteFiles(string[] sSources, string[] sTargets, bool bTest)
+		private int WriteFiles(string[] sSources, string[] sTargets, bool bTest)
 		{
-			if (s_sRecorder == null || !Directory.Exists(s_sRecorder))
+			if (RecIsDeviceReady() != 1)
 				return 0;
 			foreach (string sSource in sSources)
 			{
