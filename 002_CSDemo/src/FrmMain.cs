@@ -235,7 +235,10 @@ namespace CSDemo
 		{
 			if (IsRecorderSelected())
 			{
-				new FrmRecordDataCD(m_sRecorderDriver).ShowDialog(this);
+				using (FrmRecordDataCD frm = new FrmRecordDataCD(m_sRecorderDriver))
+				{
+					frm.ShowDialog(this);
+				}
 			}
 		}
 
@@ -243,7 +246,10 @@ namespace CSDemo
 		{
 			if (IsRecorderSelected())
 			{
-				new FrmRecordAudioCD().ShowDialog(this);
+				using (FrmRecordAudioCD frm = new FrmRecordAudioCD())
+				{
+					frm.ShowDialog(this);
+				}
 			}
 		}
 
@@ -251,7 +257,10 @@ namespace CSDemo
 		{
 			if (IsRecorderSelected())
 			{
-				new FrmRecordDVDVideo().ShowDialog(this);
+				using (FrmRecordDVDVideo frm = new FrmRecordDVDVideo())
+				{
+					frm.ShowDialog(this);
+				}
 			}
 		}
 
@@ -262,12 +271,14 @@ namespace CSDemo
 				return;
 			}
 
-			FrmCopyDisc frm = new FrmCopyDisc();
-			frm.m_cbTarDeviceList = m_cbDeviceList;
-			frm.m_sTargetMachineName = m_sMachineName;
-			frm.m_sTargetRecorderDriver = m_sRecorderDriver;
-			frm.m_sTargetSocketPort = m_sSocketPort;
-			frm.ShowDialog(this);
+			using (FrmCopyDisc frm = new FrmCopyDisc())
+			{
+				frm.m_cbTarDeviceList = m_cbDeviceList;
+				frm.m_sTargetMachineName = m_sMachineName;
+				frm.m_sTargetRecorderDriver = m_sRecorderDriver;
+				frm.m_sTargetSocketPort = m_sSocketPort;
+				frm.ShowDialog(this);
+			}
 		}
 
 		/// <summary>
@@ -276,15 +287,17 @@ namespace CSDemo
 		/// </summary>
 		private void btnConnectServer_Click(object sender, System.EventArgs e)
 		{
-			FrmConnectServer frm = new FrmConnectServer();
-			frm.ShowDialog(this);
-			if (frm.m_sServerMachineName == "")
+			using (FrmConnectServer frm = new FrmConnectServer())
 			{
-				return;
-			}
+				frm.ShowDialog(this);
+				if (frm.m_sServerMachineName == "")
+				{
+					return;
+				}
 
-			m_cbDeviceList.Items.Add("[" + frm.m_sServerMachineName + "]" + frm.m_sServerRecorderDriver + " " + axRecLib1.NetRecorderVendor + "{" + frm.m_sSocketPort + "}");
-			m_cbDeviceList.SelectedIndex = m_cbDeviceList.Items.Count - 1;
+				m_cbDeviceList.Items.Add("[" + frm.m_sServerMachineName + "]" + frm.m_sServerRecorderDriver + " " + axRecLib1.NetRecorderVendor + "{" + frm.m_sSocketPort + "}");
+				m_cbDeviceList.SelectedIndex = m_cbDeviceList.Items.Count - 1;
+			}
 		}
 	}
 }
