@@ -42,20 +42,39 @@ namespace CSDemo.Tests
 		}
 
 		[Fact]
-		public void CopiesATempImageOntoTheTarget()
+		public void CopiesTempImagesOntoTheTargetOneAtATimeShowingTheirProgress()
 		{
 			string sImage = Path.Combine(m_sDevices, "disc.zip");
 			ZipFile.CreateFromDirectory(MakeFolder(Path.Combine(m_sDevices, "disc"), "a.txt", "docs/b.txt"), sImage);
 			string sTarget = Recorder("F");
 			FrmCopyDisc form = ShowCopyDisc();
 			Find<RadioButton>(form, "radioButton2").Checked = true;
-			Find<TextBox>(form, "txtFile").Text = sImage;
+			TextBox file = Find<TextBox>(form, "txtFile");
+			Button write = Find<Button>(form, "btnWrite");
+			ProgressBar progress = Find<ProgressBar>(form, "progressBar1");
+			file.Text = sImage;
 
-			Find<Button>(form, "btnWrite").PerformClick();
+			write.PerformClick();
 
-			WaitFor(() => Files(sTarget).Length == 2);
+			WaitFor(() => progress.Value == 100);
 			Assert.Equal(new string[] { "a.txt", "docs/b.txt" }, Files(sTarget));
 			Assert.Equal("a.txt", File.ReadAllText(Path.Combine(sTarget, "a.txt")));
+
+			// The next copy reads its image from a pipe, and so runs until the image is written in.
+			Directory.Delete(sTarget, true);
+			Directory.CreateDirectory(sTarget);
+			string sPipe = Pipe("pipe.zip");
+			file.Text = sPipe;
+			write.PerformClick();
+			WaitFor(() => progress.Value == 0);
+			file.Text = sImage;
+			write.PerformClick();
+			Idle(1);
+			string[] sWhileRunning = Files(sTarget);
+			Fill(sPipe, sImage);
+			WaitFor(() => progress.Value == 100);
+			Assert.Empty(sWhileRunning);
+			Assert.Equal(new string[] { "a.txt", "docs/b.txt" }, Files(sTarget));
 		}
 	}
 }

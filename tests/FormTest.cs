@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -82,6 +84,74 @@ namespace CSDemo.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+		}
+
+		/// <summary>
+		/// Lets the form's events run for that many seconds, for what must not happen in them.
+		/// </summary>
+		protected static void Idle(double dSeconds)
+		{
+			DateTime dtEnd = DateTime.Now.AddSeconds(dSeconds);
+			while (DateTime.Now < dtEnd)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		[DllImport("libc")]
+		private static extern int mkfifo(string sPath, uint iMode);
+
+		/// <summary>
+		/// Makes a named pipe: a write that reads it waits until Fill writes into it.
+		/// </summary>
+		protected string Pipe(string sName)
+		{
+			string sPath = Path.Combine(m_sDevices, sName);
+			Directory.CreateDirectory(m_sDevices);
+			Assert.Equal(0, mkfifo(sPath, Convert.ToUInt32("666", 8)));
+			return sPath;
+		}
+
+		/// <summary>
+		/// Writes the file into the pipe from another process, as Mono refuses to write a file that
+		/// this one has open for reading.
+		/// </summary>
+		protected static void Fill(string sPipe, string sFile)
+		{
+			Process.Start("cp", sFile + " " + sPipe).WaitForExit();
+		}
+
+		/// <summary>
+		/// Runs the action as a person at the screen would: each file dialog that it opens is given
+		/// the file, each message box is closed. Returns the number of message boxes.
+		/// </summary>
+		protected static int Answer(Action act, string sFile)
+		{
+			int iMessages = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+					{
+						iMessages++;
+						form.Close();
+					}
+					else if (form.GetType().Name == "DialogForm" && form.Visible)
+					{
+						// Mono's file dialog: File name is its one combo box that takes typing.
+						form.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+						((Button)form.AcceptButton).PerformClick();
+					}
+				}
+			};
+			timer.Start();
+			act();
+			timer.Dispose();
+			return iMessages;
 		}
 
 		/// <summary>

@@ -44,10 +44,21 @@ namespace CSDemo.Tests
 		{
 			Recorder("F");
 			FrmMain main = Show(new FrmMain());
+			ComboBox list = Find<ComboBox>(main, "m_cbDeviceList");
+
+			// A port that is not a number is refused with a message, and the dialog stays open.
+			Modal<FrmConnectServer>(Find<Button>(main, "btnConnectServer").PerformClick, delegate(FrmConnectServer dialog)
+			{
+				Find<TextBox>(dialog, "textBoxServerName").Text = "localhost";
+				Find<TextBox>(dialog, "textBoxDriver").Text = "F";
+				Find<TextBox>(dialog, "textBoxSocket").Text = "66o0";
+				Assert.Equal(1, Answer(Find<Button>(dialog, "buttonOK").PerformClick, null));
+				Assert.True(dialog.Visible);
+			});
+			Assert.Empty(list.Items);
 
 			ConnectServer(main);
 
-			ComboBox list = Find<ComboBox>(main, "m_cbDeviceList");
 			Assert.Single(list.Items);
 			Assert.Equal(0, list.SelectedIndex);
 			Assert.StartsWith("[localhost]F: ", (string)list.SelectedItem);

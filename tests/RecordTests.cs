@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AxRECLIBNETLib;
 using Xunit;
@@ -138,6 +139,69 @@ namespace CSDemo.Tests
 			Assert.Equal(new string[] { "Track01.wav", "Track02.mp3" }, Files(sDisc));
 			Assert.Equal(File.ReadAllBytes(sTracks[0]), File.ReadAllBytes(Path.Combine(sDisc, "Track01.wav")));
 			Assert.Equal(bMp3, File.ReadAllBytes(Path.Combine(sDisc, "Track02.mp3")));
+		}
+
+		[Fact]
+		public void AudioCdListTakesOnlyWhatTheTrackBufferHolds()
+		{
+			// A path of more bytes than a slot of the buffer, and a short one.
+			string sFolder = Path.Combine(m_sDevices, new string('x', 120));
+			Directory.CreateDirectory(sFolder);
+			string sLong = Path.Combine(sFolder, new string('b', 130) + ".wav");
+			string sShort = Path.Combine(m_sDevices, "a.wav");
+			File.WriteAllBytes(sLong, Wav(1));
+			File.WriteAllBytes(sShort, Wav(2));
+			FrmRecordAudioCD form = Show(new FrmRecordAudioCD());
+			ListView list = Find<ListView>(form, "listFile");
+			Button add = Find<Button>(form, "btnAddFile");
+
+			Assert.Equal(1, Answer(add.PerformClick, sLong));
+			Assert.Empty(list.Items);
+			Assert.Equal(0, Answer(add.PerformClick, sShort));
+			while (list.Items.Count < TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+				list.Items.Add(sShort);
+			Assert.Equal(1, Answer(add.PerformClick, sShort));
+			Assert.Equal(TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK, list.Items.Count);
+		}
+
+		[Fact]
+		public void DataCdAndDvdWriteIsIgnoredWhileTheWriteBeforeRuns()
+		{
+			// The first write of each reads a pipe, and so runs until the test fills it.
+			string sPipe = Pipe("a.vob");
+			string sFile = Path.Combine(MakeFolder(Path.Combine(m_sDevices, "source"), "b.vob"), "b.vob");
+			string sDisc = Recorder("F");
+
+			FrmRecordDataCD data = Show(new FrmRecordDataCD("F:"));
+			AddEntry(data, sFile, "");
+			AddEntry(data, sPipe, "");
+			Find<Button>(data, "btnWriteDataCD").PerformClick();
+			WaitFor(() => File.Exists(Path.Combine(sDisc, "b.vob")));
+			Find<Button>(data, "btnWriteDataCD").PerformClick();
+			Idle(1);
+			// A second write would find the disc written, and say so in a message box of its own.
+			Form[] boxes = Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray();
+			foreach (Form box in boxes)
+				box.Invoke(new MethodInvoker(box.Close));
+			Fill(sPipe, sFile);
+			WaitFor(() => File.Exists(Path.Combine(sDisc, "a.vob")));
+			Assert.Empty(boxes);
+
+			Directory.Delete(sDisc, true);
+			Directory.CreateDirectory(sDisc);
+			FrmRecordDVDVideo dvd = Show(new FrmRecordDVDVideo());
+			ListView list = Find<ListView>(dvd, "listFile");
+			list.Items.Add(sPipe);
+			Find<Button>(dvd, "btnWrite").PerformClick();
+			// A second write would write the list as it is now.
+			list.Items.Clear();
+			list.Items.Add(sFile);
+			Find<Button>(dvd, "btnWrite").PerformClick();
+			Idle(1);
+			string[] sDvdWhileRunning = Files(sDisc);
+			Fill(sPipe, sFile);
+			WaitFor(() => File.Exists(Path.Combine(sDisc, "VIDEO_TS/a.vob")));
+			Assert.Empty(sDvdWhileRunning);
 		}
 
 		[Fact]

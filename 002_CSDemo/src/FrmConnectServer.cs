@@ -153,8 +153,14 @@ namespace CSDemo
                 MessageBox.Show("Please input all information!");
                 return;
             }
+            int iSocketPort;
+            if (!int.TryParse(textBoxSocket.Text, out iSocketPort))
+            {
+                MessageBox.Show("Please input a number as the socket port!");
+                return;
+            }
             // RecSetNetDriver returns 1 on success; any other value keeps the dialog open.
-            if (axRecLib1.RecSetNetDriver(textBoxServerName.Text, int.Parse(textBoxSocket.Text), textBoxDriver.Text) != 1)
+            if (axRecLib1.RecSetNetDriver(textBoxServerName.Text, iSocketPort, textBoxDriver.Text) != 1)
             {
                 MessageBox.Show("Set net device error!");
                 return;

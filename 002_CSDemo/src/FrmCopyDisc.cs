@@ -29,6 +29,12 @@ namespace CSDemo
         public string m_sTargetMachineName;
         public string m_sTargetRecorderDriver;
         public string m_sTargetSocketPort;
+        // The copy thread, and what the controls held when Write was clicked, for it to read.
+        private Thread m_thdBurning;
+        private bool m_bFromDevice;
+        private bool m_bFromFile;
+        private string m_sSourDeviceInfo;
+        private string m_sTempFile;
 
         [DllImport("kernel32", EntryPoint = "GetDriveType")]
         public static extern UInt32 GetDriverType(string name);
@@ -233,6 +239,11 @@ namespace CSDemo
 
 		private void btnWrite_Click(object sender, System.EventArgs e)
 		{
+			// One copy at a time: a second one would drive the same recorder.
+			if (m_thdBurning != null && m_thdBurning.IsAlive)
+			{
+				return;
+			}
 			if( radioButton1.Checked == true )
 			{
 				if( cbSourDeviceList.Items.Count == 0 )
@@ -249,21 +260,27 @@ namespace CSDemo
 					return;
 				}
 			}
+			// The copy thread must not touch the controls, so it is handed what they hold, and the
+			// progress timer runs on this thread.
+			m_bFromDevice = radioButton1.Checked;
+			m_bFromFile = radioButton2.Checked;
+			m_sSourDeviceInfo = cbSourDeviceList.Text;
+			m_sTempFile = txtFile.Text;
+			timer1.Start();
 			// Runs on a separate thread so the form keeps handling Stop and timer ticks during the
 			// copy; being a background thread, it does not keep the process alive.
-			Thread thd = new Thread(new ThreadStart(BurningThread));
-			thd.IsBackground = true;
-			thd.Start();
+			m_thdBurning = new Thread(new ThreadStart(BurningThread));
+			m_thdBurning.IsBackground = true;
+			m_thdBurning.Start();
 		}
 
 		void BurningThread()
 		{
-			timer1.Start();
             string sTemp = "";
-            if (radioButton1.Checked == true)
+            if (m_bFromDevice)
             {
                 string sDrivePath, sDeviceName, sFileSystem;
-                string sSourDeviceInfo = cbSourDeviceList.Text;
+                string sSourDeviceInfo = m_sSourDeviceInfo;
                 // A local entry is passed whole, upper-cased, as the device name with an empty
                 // path and file system 0.
                 if (sSourDeviceInfo.IndexOf("[") < 0)
@@ -293,13 +310,12 @@ namespace CSDemo
                 // sTemp is still empty here, so the device is the source rather than a file.
                 axRecLib1.RecCopyDiscNet(sDrivePath, sDeviceName, int.Parse(sFileSystem), m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), sTemp);
 			}
-            else if ( radioButton2.Checked == true )
+            else if (m_bFromFile)
             {
-                sTemp = txtFile.Text;
+                sTemp = m_sTempFile;
                 // Empty path and name with file system 0 leave the temp file as the only source.
                 axRecLib1.RecCopyDiscNet("", "", 0, m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), sTemp);
             }
-            timer1.Stop();
 		}
 
 		private void btnStopWrite_Click(object sender, System.EventArgs e)
@@ -310,8 +326,13 @@ namespace CSDemo
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             // The value must stay within the bar's range, 0 to 100 by default, or the setter
-            // throws.
+            // throws. The tick after the copy thread has ended shows the final progress and stops.
+            bool bCopyEnded = m_thdBurning != null && !m_thdBurning.IsAlive;
             progressBar1.Value = axRecLib1.RecCopyDiscGetProgress();
+            if (bCopyEnded)
+            {
+                timer1.Stop();
+            }
         }
     }
 }

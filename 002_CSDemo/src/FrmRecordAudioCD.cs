@@ -22,6 +22,9 @@ namespace CSDemo
 		private System.Windows.Forms.ColumnHeader columnHeader1;
 		private System.Windows.Forms.ColumnHeader columnHeader3;
 		private AxRecLibNet axRecLib1;
+		// The write thread, and the files it writes: the list as it was when Write was clicked.
+		private System.Threading.Thread m_thdBurning;
+		private string[] m_sFiles;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -180,6 +183,18 @@ namespace CSDemo
 			}
 
 			string path = openfile.FileName;
+			// The write thread's buffer holds OLE_CD_ADDTRACK_MAXTRACK names, each with the zero that
+			// ends it in a slot of OLE_CD_ADDTRACK_HEADER_SIZE bytes.
+			if (listFile.Items.Count >= TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+			{
+				MessageBox.Show("An audio CD holds at most 99 tracks!", "Info");
+				return;
+			}
+			if (System.Text.Encoding.Default.GetByteCount(path) >= TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE)
+			{
+				MessageBox.Show("The path of this file is too long!", "Info");
+				return;
+			}
 			int iLength = 0;
 			int iFlag = 0;
 			// A file is listed only if the library returns 1 for it. The length it reports goes
@@ -222,9 +237,22 @@ namespace CSDemo
 				return;
 			}
 
-			System.Threading.Thread th=new System.Threading.Thread(new ThreadStart(BurningThread));
-			th.IsBackground=true;
-			th.Start();
+			// One write at a time: a second one would drive the same recorder.
+			if(m_thdBurning != null && m_thdBurning.IsAlive)
+			{
+				return;
+			}
+
+			// The write thread reads this copy, which Delete and Clear leave alone.
+			m_sFiles = new string[listFile.Items.Count];
+			for(int i=0;i<m_sFiles.Length;i++)
+			{
+				m_sFiles[i] = listFile.Items[i].Text;
+			}
+
+			m_thdBurning=new System.Threading.Thread(new ThreadStart(BurningThread));
+			m_thdBurning.IsBackground=true;
+			m_thdBurning.Start();
 		}
 
 		private void BurningThread()
@@ -239,9 +267,9 @@ namespace CSDemo
 				headerbuffer[i] = 0;
 			}
 
-			for(i=0;i<listFile.Items.Count;i++)
+			for(i=0;i<m_sFiles.Length;i++)
 			{
-				string s = listFile.Items[i].Text;
+				string s = m_sFiles[i];
 	
 				// Each name starts at the beginning of its own slot. For example, the third file
 				// (i = 2) starts at byte 2 * OLE_CD_ADDTRACK_HEADER_SIZE.
@@ -257,7 +285,7 @@ namespace CSDemo
 
 			// Only the slots for listed files are passed. For example, three files give 3 *
 			// OLE_CD_ADDTRACK_HEADER_SIZE characters.
-			string s1 = System.Text.Encoding.Default.GetString(headerbuffer,0,TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE*listFile.Items.Count);
+			string s1 = System.Text.Encoding.Default.GetString(headerbuffer,0,TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE*m_sFiles.Length);
 			axRecLib1.RecWriteAudioCD(false,s1);
 			axRecLib1.RecWriteClose();
 			axRecLib1.RecUnload();

@@ -21,6 +21,9 @@ namespace CSDemo
 		private System.Windows.Forms.ListView listFile;
         private System.Windows.Forms.Button btnStopWrite;
 		private AxRecLibNet axRecLib1;
+		// The write thread, and the files it writes: the list as it was when Write was clicked.
+		private System.Threading.Thread m_thdBurning;
+		private string[] m_sFiles;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -170,6 +173,19 @@ namespace CSDemo
 				return;
 			}
 
+			// The write thread's buffer holds OLE_CD_ADDTRACK_MAXTRACK names, each with the zero that
+			// ends it in a slot of OLE_CD_ADDTRACK_HEADER_SIZE bytes.
+			if (listFile.Items.Count >= TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+			{
+				MessageBox.Show("At most 99 files can be written!", "Info");
+				return;
+			}
+			if (System.Text.Encoding.Default.GetByteCount(openfile.FileName) >= TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE)
+			{
+				MessageBox.Show("The path of this file is too long!", "Info");
+				return;
+			}
+
 			ListViewItem item = new ListViewItem();
 			item.Text = openfile.FileName;
 			listFile.Items.Add(item);
@@ -206,9 +222,9 @@ namespace CSDemo
 				headerbuffer[i] = 0;
 			}
 			
-			for(i=0;i<listFile.Items.Count;i++)
+			for(i=0;i<m_sFiles.Length;i++)
 			{
-				string s = listFile.Items[i].Text;
+				string s = m_sFiles[i];
 	
 				System.Text.Encoding.Default.GetBytes(s,0,s.Length,headerbuffer,TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE*i);
 			}
@@ -219,10 +235,10 @@ namespace CSDemo
 				return;
 			}
 
-			string s1 = System.Text.Encoding.Default.GetString(headerbuffer,0,TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE*listFile.Items.Count);
+			string s1 = System.Text.Encoding.Default.GetString(headerbuffer,0,TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE*m_sFiles.Length);
 			// The file count is passed as a short alongside the slot buffer, so both must describe
 			// the same number of files.
-			axRecLib1.RecWriteDVDVideo("TestDVD",(short)listFile.Items.Count,s1);
+			axRecLib1.RecWriteDVDVideo("TestDVD",(short)m_sFiles.Length,s1);
 			axRecLib1.RecWriteClose();
 			axRecLib1.RecUnload();
 		}
@@ -234,11 +250,24 @@ namespace CSDemo
 				return;
 			}
 
-			System.Threading.Thread th=new System.Threading.Thread(new ThreadStart(BurningThread));
+			// One write at a time: a second one would drive the same recorder.
+			if(m_thdBurning != null && m_thdBurning.IsAlive)
+			{
+				return;
+			}
+
+			// The write thread reads this copy, which Delete and Clear leave alone.
+			m_sFiles = new string[listFile.Items.Count];
+			for(int i=0;i<m_sFiles.Length;i++)
+			{
+				m_sFiles[i] = listFile.Items[i].Text;
+			}
+
+			m_thdBurning=new System.Threading.Thread(new ThreadStart(BurningThread));
 			// As a background thread, it does not keep the process alive once the application
 			// exits.
-			th.IsBackground=true;
-			th.Start();
+			m_thdBurning.IsBackground=true;
+			m_thdBurning.Start();
 		}
 
 		private void btnStopWrite_Click(object sender, System.EventArgs e)

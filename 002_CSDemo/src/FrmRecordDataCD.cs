@@ -25,6 +25,8 @@ namespace CSDemo
 		private System.Windows.Forms.Button btnWriteDataCD;
 		private System.Windows.Forms.Button btnStopWrite;
 		private AxRecLibNet axRecLib1;
+		// The last write thread started.
+		private System.Threading.Thread m_thdBurning;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -290,9 +292,15 @@ namespace CSDemo
 				return;
 			}
 
-			System.Threading.Thread th=new System.Threading.Thread(new ThreadStart(BurningThread));
-			th.IsBackground=true;
-			th.Start();
+			// One write at a time: a second one would drive the same recorder.
+			if(m_thdBurning != null && m_thdBurning.IsAlive)
+			{
+				return;
+			}
+
+			m_thdBurning=new System.Threading.Thread(new ThreadStart(BurningThread));
+			m_thdBurning.IsBackground=true;
+			m_thdBurning.Start();
 		}
 
 		private void BurningThread()
