@@ -183,16 +183,9 @@ namespace CSDemo
 			}
 
 			string path = openfile.FileName;
-			// The write thread's buffer holds OLE_CD_ADDTRACK_MAXTRACK names, each with the zero that
-			// ends it in a slot of OLE_CD_ADDTRACK_HEADER_SIZE bytes.
-			if (listFile.Items.Count >= TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+			// The write thread's buffer must hold the name.
+			if (!Interface.FitsTrackBuffer(listFile.Items.Count, path, "An audio CD holds at most 99 tracks!"))
 			{
-				MessageBox.Show("An audio CD holds at most 99 tracks!", "Info");
-				return;
-			}
-			if (System.Text.Encoding.Default.GetByteCount(path) >= TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE)
-			{
-				MessageBox.Show("The path of this file is too long!", "Info");
 				return;
 			}
 			int iLength = 0;

@@ -173,16 +173,9 @@ namespace CSDemo
 				return;
 			}
 
-			// The write thread's buffer holds OLE_CD_ADDTRACK_MAXTRACK names, each with the zero that
-			// ends it in a slot of OLE_CD_ADDTRACK_HEADER_SIZE bytes.
-			if (listFile.Items.Count >= TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+			// The write thread's buffer must hold the name.
+			if (!Interface.FitsTrackBuffer(listFile.Items.Count, openfile.FileName, "At most 99 files can be written!"))
 			{
-				MessageBox.Show("At most 99 files can be written!", "Info");
-				return;
-			}
-			if (System.Text.Encoding.Default.GetByteCount(openfile.FileName) >= TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE)
-			{
-				MessageBox.Show("The path of this file is too long!", "Info");
 				return;
 			}
 

@@ -5,7 +5,7 @@ using AxRECLIBNETLib;
 namespace CSDemo
 {
 	/// <summary>
-	/// Checks shared by the write threads of the dialogs.
+	/// Checks shared by the dialogs and their write threads.
 	/// </summary>
 	public class Interface
 	{
@@ -27,6 +27,26 @@ namespace CSDemo
 			if (axRecLib.RecGetDiscInfo(ref iBlank, ref iWriteable, ref iType) != 1 || iWriteable != 1)
 			{
 				MessageBox.Show("The disc in the recorder is not writable!", "Info");
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// True where one more file of that path fits the track buffer of the audio and DVD forms:
+		/// OLE_CD_ADDTRACK_MAXTRACK names, each with the zero that ends it in a slot of
+		/// OLE_CD_ADDTRACK_HEADER_SIZE bytes; else says which does not fit and returns false.
+		/// </summary>
+		public static bool FitsTrackBuffer(int iListed, string sPath, string sTooMany)
+		{
+			if (iListed >= TCD_CONST.OLE_CD_ADDTRACK_MAXTRACK)
+			{
+				MessageBox.Show(sTooMany, "Info");
+				return false;
+			}
+			if (System.Text.Encoding.Default.GetByteCount(sPath) >= TCD_CONST.OLE_CD_ADDTRACK_HEADER_SIZE)
+			{
+				MessageBox.Show("The path of this file is too long!", "Info");
 				return false;
 			}
 			return true;
