@@ -276,45 +276,43 @@ namespace CSDemo
 
 		void BurningThread()
 		{
-            string sTemp = "";
             if (m_bFromDevice)
             {
-                string sDrivePath, sDeviceName, sFileSystem;
+                string sMachineName, sRecorderDriver, sSocketPort;
                 string sSourDeviceInfo = m_sSourDeviceInfo;
-                // A local entry is passed whole, upper-cased, as the device name with an empty
-                // path and file system 0.
+                // A local entry is passed whole, upper-cased, as the recorder driver with an empty
+                // machine name and port 0.
                 if (sSourDeviceInfo.IndexOf("[") < 0)
                 {
                     sSourDeviceInfo = sSourDeviceInfo.ToUpper();                        // local machine
-                    sDeviceName = sSourDeviceInfo;
-                    sDrivePath = "";
-                    sFileSystem = "0";
+                    sRecorderDriver = sSourDeviceInfo;
+                    sMachineName = "";
+                    sSocketPort = "0";
                 }
                 else
                 {
-                    // Path lies between "[" and "]", name between "]" and the first ":", file
-                    // system between "{" and "}". For "[p]E:x{1}" this gives "p", "E" and 1.
+                    // Machine lies between "[" and "]", driver between "]" and the first ":", port
+                    // between "{" and "}". For "[p]E:x{1}" this gives "p", "E" and 1.
                     int intStart = sSourDeviceInfo.IndexOf("[");
                     int intEnd = sSourDeviceInfo.IndexOf("]");
-                    sDrivePath = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
+                    sMachineName = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
 
                     intStart = sSourDeviceInfo.IndexOf("]");
                     intEnd = sSourDeviceInfo.IndexOf(":");
-                    sDeviceName = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
-                    sDeviceName = sDeviceName.Trim();
+                    sRecorderDriver = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
+                    sRecorderDriver = sRecorderDriver.Trim();
 
                     intStart = sSourDeviceInfo.IndexOf("{");
                     intEnd = sSourDeviceInfo.IndexOf("}");
-                    sFileSystem = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
+                    sSocketPort = sSourDeviceInfo.Substring(intStart + 1, intEnd - intStart - 1);
                 }
-                // sTemp is still empty here, so the device is the source rather than a file.
-                axRecLib1.RecCopyDiscNet(sDrivePath, sDeviceName, int.Parse(sFileSystem), m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), sTemp);
+                // No temp file, so the device is the source rather than a file.
+                axRecLib1.RecCopyDiscNet(sMachineName, sRecorderDriver, int.Parse(sSocketPort), m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), "");
 			}
             else if (m_bFromFile)
             {
-                sTemp = m_sTempFile;
-                // Empty path and name with file system 0 leave the temp file as the only source.
-                axRecLib1.RecCopyDiscNet("", "", 0, m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), sTemp);
+                // Empty machine name and driver with port 0 leave the temp file as the only source.
+                axRecLib1.RecCopyDiscNet("", "", 0, m_sTargetMachineName, m_sTargetRecorderDriver, int.Parse(m_sTargetSocketPort), m_sTempFile);
             }
 		}
 
