@@ -142,9 +142,15 @@ namespace CSDemo.Tests
 					}
 					else if (form.GetType().Name == "DialogForm" && form.Visible)
 					{
-						// Mono's file dialog: File name is its one combo box that takes typing.
-						form.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-						((Button)form.AcceptButton).PerformClick();
+						// Mono's file dialog: File name is its one combo box that takes typing. It is
+						// first given the file's folder, as the dialog loops for ever on a file chosen
+						// while it shows a folder that is gone, such as the one it last showed.
+						ComboBox name = form.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+						foreach (string sTyped in new string[] { Path.GetDirectoryName(sFile), sFile })
+						{
+							name.Text = sTyped;
+							((Button)form.AcceptButton).PerformClick();
+						}
 					}
 				}
 			};
