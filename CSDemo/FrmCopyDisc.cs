@@ -204,7 +204,10 @@ namespace CSDemo
 			txtFile.Text = openDlg.FileName;
 		}
 
-        private void FrmCopyDisc_Load(object sender, System.EventArgs e)
+        /// <summary>
+        /// Lists the local recorders, as this dialog's sources and the main window's recorders.
+        /// </summary>
+        public static void AddLocalRecorders(AxRECLIBNETLib.AxRecLibNet axRecLib, ComboBox cbDeviceList)
         {
             string[] sDevices = Environment.GetLogicalDrives();
             for (int i = 0; i < sDevices.Length; i++)
@@ -212,14 +215,19 @@ namespace CSDemo
                 // 5 is DRIVE_CDROM from GetDriveType, so only optical drives are offered.
                 if (GetDriverType(sDevices[i]) == 5)
                 {
-                    if (axRecLib1.RecSetDriver(sDevices[i]) == 1)
+                    if (axRecLib.RecSetDriver(sDevices[i]) == 1)
                     {
                         // For "D:\" this gives "D:" followed by vendor, a space and product name.
-                        string sTemp = sDevices[i].Substring(0, 2) + axRecLib1.DeviceVendorName + " " + axRecLib1.DeviceProductName;
-                        cbSourDeviceList.Items.Add(sTemp);
+                        string sTemp = sDevices[i].Substring(0, 2) + axRecLib.DeviceVendorName + " " + axRecLib.DeviceProductName;
+                        cbDeviceList.Items.Add(sTemp);
                     }
                 }
             }
+        }
+
+        private void FrmCopyDisc_Load(object sender, System.EventArgs e)
+        {
+            AddLocalRecorders(axRecLib1, cbSourDeviceList);
 
             for (int i = 0; i < m_cbTarDeviceList.Items.Count; i++)
             {

@@ -177,15 +177,7 @@ namespace CSDemo
 
 		private void FrmMain_Load(object sender, System.EventArgs e)
 		{
-			// The local recorders, found as the copy disc dialog finds its sources.
-			string[] sDevices = Environment.GetLogicalDrives();
-			for (int i = 0; i < sDevices.Length; i++)
-			{
-				if (FrmCopyDisc.GetDriverType(sDevices[i]) == 5 && axRecLib1.RecSetDriver(sDevices[i]) == 1)
-				{
-					m_cbDeviceList.Items.Add(sDevices[i].Substring(0, 2) + axRecLib1.DeviceVendorName + " " + axRecLib1.DeviceProductName);
-				}
-			}
+			FrmCopyDisc.AddLocalRecorders(axRecLib1, m_cbDeviceList);
 			if (m_cbDeviceList.Items.Count > 0)
 			{
 				m_cbDeviceList.SelectedIndex = 0;
